@@ -24,10 +24,10 @@ namespace MileTor.Camera
             if (req.PhotoInterface==1)
             {
                 FrmCamera fm= new FrmCamera(req.CapturesTotal, req.CapturesTimes, req.ImageFormat, req.IsAutoConnect);
-                DialogResult dr = await fm.ShowDialogAsync();
+                await fm.ShowDialogAsync();
                 try
                 {
-                    // The dialog's own Result replaces the default whatever button closed it; dr
+                    // The dialog's own Result replaces the default whatever button closed it; its DialogResult
                     // is not consulted.
                     DA = fm.Result;
                 }
