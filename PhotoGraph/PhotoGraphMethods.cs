@@ -31,9 +31,7 @@ namespace MileTor.PhotoGraph
             };
 
             // One client instance is shared by every call on this object.
-            var resultResponse = await _cameraClient.ShowCameraAsync(requestInterface);
-
-            return resultResponse;
+            return await _cameraClient.ShowCameraAsync(requestInterface);
         }
     }
 }
